@@ -38,6 +38,7 @@ namespace CustomActions
                 p.WaitForExit(1 * 1000);
                 if (!p.HasExited)
                     p.Kill();
+                p.WaitForExit(1 * 1000);
                 if (!p.HasExited)
                     return false;
             }
