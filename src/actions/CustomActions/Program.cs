@@ -16,7 +16,7 @@ namespace CustomActions
             {
                 if (s.ToUpper() == "DELISF")
                 {
-                    DeleteisolatedStorageFile();
+                    DeleteIsolatedStorageFile();
                     continue;
                 }
                 if (s.ToUpper() == "KILLBUG")
@@ -45,7 +45,7 @@ namespace CustomActions
             return true;
         }
 
-        private static bool DeleteisolatedStorageFile()
+        private static bool DeleteIsolatedStorageFile()
         {
             StorageUtils.DeleteIsolatedStorage();
             return true;
